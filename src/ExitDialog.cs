@@ -4,9 +4,7 @@ public class ExitDialog : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// GetKey stays true on every frame Back is held, so this slide-in tween restarts each
-		// frame until the key is released.
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			iTween.MoveTo(this.gameObject,iTween.Hash("position",new Vector3(0,0,0),"easeType",iTween.EaseType.easeOutQuad,"time",0.3f,"oncomplete",string.Empty,"oncompletetarget",this.gameObject));
 			GameManager.Instance.b_ExitDialogEnable = true;
@@ -26,5 +24,6 @@ public class ExitDialog : MonoBehaviour {
 	{
 		GameManager.Instance.b_ExitDialogEnable = false;
 		iTween.MoveTo(this.gameObject,iTween.Hash("position",new Vector3(10,0,0),"easeType",iTween.EaseType.easeOutQuad,"time",0.3f,"oncomplete",string.Empty,"oncompletetarget",this.gameObject));
+		TsAdsManager.RateUs();
 	}
 }
