@@ -39,7 +39,7 @@ public class scene1 : MonoBehaviour
 		all = true;
         // The loop runs i = 1 to 10, matching objects w1 to w10. A missing name makes
         // GameObject.Find return null and throw here.
-        for (int i = 1; i < 10+1; i++) {
+        for (int i = 1; i <= 10; i++) {
             GameObject.Find("w" + i).AddComponent<ScaleBtnEffect>();
             GameObject.Find("w" + i).AddComponent<DragD>();
         }
