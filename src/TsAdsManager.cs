@@ -136,15 +136,6 @@ public class TsAdsManager : MonoBehaviour
 	
 	public static void ShowUnityAd()
 	{
-		string unityIDLoc = null;
-		
-		#if UNITY_ANDROID
-		unityIDLoc = AndroidUnityIDLoc;
-		
-		#elif UNITY_IPHONE
-		unityIDLoc = IOSUnityIDLoc;      
-		#endif 
-		
 		if (Advertisement.IsReady()) {
 			Advertisement.Show();
 		}
