@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using GoogleMobileAds.Api;
 using ChartboostSDK;

@@ -285,7 +285,3 @@ namespace UnityEngine
 		public SpaceAttribute(float height) { }
 	}
 }
-
-namespace UnityEngine.UI
-{
-}
